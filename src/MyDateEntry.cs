@@ -1,0 +1,190 @@
+using System;
+using System.Globalization;
+
+namespace Library;
+
+/// <summary>
+/// Provides methods and properties for handling date entry with customizable format, null handling, and range
+/// constraints.
+/// </summary>
+/// <remarks>Use the MyDateEntry class to parse and format dates according to a specified culture, supporting
+/// optional null values and minimum/maximum date bounds. This class is useful for UI components where flexible date
+/// input and validation are required. When a date is parsed or set, its value is automatically constrained within the
+/// specified minimum and maximum dates if defined.</remarks>
+public class MyDateEntry
+{
+    bool can_null;
+    bool is_null;
+    DateTime v;
+    DateTime min;
+    DateTime max;
+    DateTimeFormatInfo i;
+    string f;
+
+    public MyDateEntry()
+    {
+        DateTime today = DateTime.Today;
+        can_null = false;
+        is_null = false;
+        v = today;
+        min = today;
+        max = today;
+        // A clone is used so that later changes through Info do not alter the current culture's
+        // shared format object.
+        i = (DateTimeFormatInfo)CultureInfo.CurrentCulture.DateTimeFormat.Clone();
+        f = "d";
+    }
+
+    public bool CanNull
+    {
+        get => can_null;
+        set
+        {
+            can_null = value;
+            if (!can_null)
+            {
+                // Turning nulls off also clears any null state, so IsNull never stays true without
+                // CanNull.
+                IsNull = false;
+            }
+        }
+    }
+
+    public bool IsNull
+    {
+        get => is_null;
+        set
+        {
+            is_null = value;
+            if (!can_null && is_null)
+            {
+                throw new Exception("MyDateControl - Null value is not allowed");
+            }
+        }
+    }
+
+    public DateTime Value
+    {
+        get => v;
+        set
+        {
+            DateTime x = value;
+            if (x < min)
+            {
+                x = min;
+            }
+            if (x > max)
+            {
+                x = max;
+            }
+            v = x;
+            // Assigning a date always clears the null state, even when CanNull is false.
+            is_null = false;
+        }
+    }
+
+    public DateTime MinDate
+    {
+        get => min;
+        set
+        {
+            DateTime x = value;
+            // Pushing max up first keeps min no later than max, so the clamps below always have a
+            // valid range; for example, setting MinDate to 10 March while max is 5 March moves
+            // both to 10 March.
+            if (max < x)
+            {
+                max = x;
+            }
+            min = x;
+            if (v < min)
+            {
+                v = min;
+            }
+            if (v > max)
+            {
+                v = max;
+            }
+        }
+    }
+
+    public DateTime MaxDate
+    {
+        get => max;
+        set
+        {
+            DateTime x = value;
+            // Pulling min down keeps min no later than max, mirroring MinDate.
+            if (min > x)
+            {
+                min = x;
+            }
+            max = x;
+            if (v < min)
+            {
+                v = min;
+            }
+            if (v > max)
+            {
+                v = max;
+            }
+        }
+    }
+
+    public DateTimeFormatInfo Info
+    {
+        get => i;
+        set => i = value;
+    }
+
+    public string Format
+    {
+        get => f;
+        set => f = value;
+    }
+
+    public string Value2Text()
+    {
+        string result = string.Empty;
+        if (!is_null)
+        {
+            result = v.ToString(f, i);
+        }
+        return result;
+    }
+
+    public string Text2Value(string Text)
+    {
+        string t = Text.Trim();
+        // An empty entry becomes null only when CanNull is set; otherwise it falls through to
+        // parsing, which fails, so the previous date is kept and shown again.
+        if (can_null && t.Length == 0)
+        {
+            is_null = true;
+        }
+        else
+        {
+            is_null = false;
+            try
+            {
+                DateTime x = DateTime.Parse(t, i, DateTimeStyles.AllowWhiteSpaces);
+                if (x < min)
+                {
+                    x = min;
+                }
+                if (x > max)
+                {
+                    x = max;
+                }
+                v = x;
+            }
+            catch
+            {
+                // Intentionally ignoring parse errors and keeping the current value.
+            }
+        }
+        // The text is rebuilt from the stored date, so the caller sees the clamped or kept value
+        // rather than what was typed.
+        return Value2Text();
+    }
+}
