@@ -55,11 +55,11 @@ public class MyDateEntry
         get => is_null;
         set
         {
-            is_null = value;
-            if (!can_null && is_null)
+            if (!can_null && value)
             {
                 throw new Exception("MyDateControl - Null value is not allowed");
             }
+            is_null = value;
         }
     }
 

@@ -84,5 +84,7 @@ public class MyDateEntryTests
     {
         MyDateEntry e = Entry();
         Assert.Throws<Exception>(() => e.IsNull = true);
+        Assert.False(e.IsNull);
+        Assert.Equal("2024-06-15", e.Value2Text());
     }
 }
