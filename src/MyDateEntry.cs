@@ -27,8 +27,8 @@ public class MyDateEntry
         can_null = false;
         is_null = false;
         v = today;
-        min = today;
-        max = today;
+        min = DateTime.MinValue;
+        max = DateTime.MaxValue;
         // A clone is used so that later changes through Info do not alter the current culture's
         // shared format object.
         i = (DateTimeFormatInfo)CultureInfo.CurrentCulture.DateTimeFormat.Clone();

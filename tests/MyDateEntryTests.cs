@@ -46,6 +46,10 @@ public class MyDateEntryTests
     [Fact]
     public void RangeClampsValueAndEachBoundPushesTheOther()
     {
+        MyDateEntry open = new MyDateEntry();
+        open.Value = new DateTime(2024, 6, 15);
+        Assert.Equal(new DateTime(2024, 6, 15), open.Value);
+
         MyDateEntry e = Entry();
         e.Value = new DateTime(2025, 1, 1);
         Assert.Equal(new DateTime(2024, 12, 31), e.Value);
