@@ -15,24 +15,24 @@ public class MyDateEntry
 {
     bool can_null;
     bool is_null;
-    DateTime v;
+    DateTime date;
     DateTime min;
     DateTime max;
-    DateTimeFormatInfo i;
-    string f;
+    DateTimeFormatInfo info;
+    string format;
 
     public MyDateEntry()
     {
         DateTime today = DateTime.Today;
         can_null = false;
         is_null = false;
-        v = today;
+        date = today;
         min = DateTime.MinValue;
         max = DateTime.MaxValue;
         // A clone is used so that later changes through Info do not alter the current culture's
         // shared format object.
-        i = (DateTimeFormatInfo)CultureInfo.CurrentCulture.DateTimeFormat.Clone();
-        f = "d";
+        info = (DateTimeFormatInfo)CultureInfo.CurrentCulture.DateTimeFormat.Clone();
+        format = "d";
     }
 
     public bool CanNull
@@ -65,7 +65,7 @@ public class MyDateEntry
 
     public DateTime Value
     {
-        get => v;
+        get => date;
         set
         {
             DateTime x = value;
@@ -77,7 +77,7 @@ public class MyDateEntry
             {
                 x = max;
             }
-            v = x;
+            date = x;
             // Assigning a date always clears the null state, even when CanNull is false.
             is_null = false;
         }
@@ -97,13 +97,13 @@ public class MyDateEntry
                 max = x;
             }
             min = x;
-            if (v < min)
+            if (date < min)
             {
-                v = min;
+                date = min;
             }
-            if (v > max)
+            if (date > max)
             {
-                v = max;
+                date = max;
             }
         }
     }
@@ -120,27 +120,27 @@ public class MyDateEntry
                 min = x;
             }
             max = x;
-            if (v < min)
+            if (date < min)
             {
-                v = min;
+                date = min;
             }
-            if (v > max)
+            if (date > max)
             {
-                v = max;
+                date = max;
             }
         }
     }
 
     public DateTimeFormatInfo Info
     {
-        get => i;
-        set => i = value;
+        get => info;
+        set => info = value;
     }
 
     public string Format
     {
-        get => f;
-        set => f = value;
+        get => format;
+        set => format = value;
     }
 
     public string Value2Text()
@@ -148,7 +148,7 @@ public class MyDateEntry
         string result = string.Empty;
         if (!is_null)
         {
-            result = v.ToString(f, i);
+            result = date.ToString(format, info);
         }
         return result;
     }
@@ -167,7 +167,7 @@ public class MyDateEntry
             is_null = false;
             try
             {
-                DateTime x = DateTime.Parse(t, i, DateTimeStyles.AllowWhiteSpaces);
+                DateTime x = DateTime.Parse(t, info, DateTimeStyles.AllowWhiteSpaces);
                 if (x < min)
                 {
                     x = min;
@@ -176,7 +176,7 @@ public class MyDateEntry
                 {
                     x = max;
                 }
-                v = x;
+                date = x;
             }
             catch
             {
