@@ -23,10 +23,9 @@ public class MyDateEntry
 
     public MyDateEntry()
     {
-        DateTime today = DateTime.Today;
         can_null = false;
         is_null = false;
-        date = today;
+        date = DateTime.Today;
         min = DateTime.MinValue;
         max = DateTime.MaxValue;
         // A clone is used so that later changes through Info do not alter the current culture's
@@ -88,15 +87,14 @@ public class MyDateEntry
         get => min;
         set
         {
-            DateTime x = value;
             // Pushing max up first keeps min no later than max, so the clamps below always have a
             // valid range; for example, setting MinDate to 10 March while max is 5 March moves
             // both to 10 March.
-            if (max < x)
+            if (max < value)
             {
-                max = x;
+                max = value;
             }
-            min = x;
+            min = value;
             if (date < min)
             {
                 date = min;
@@ -113,13 +111,12 @@ public class MyDateEntry
         get => max;
         set
         {
-            DateTime x = value;
             // Pulling min down keeps min no later than max, mirroring MinDate.
-            if (min > x)
+            if (min > value)
             {
-                min = x;
+                min = value;
             }
-            max = x;
+            max = value;
             if (date < min)
             {
                 date = min;
